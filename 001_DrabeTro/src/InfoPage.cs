@@ -1,0 +1,58 @@
+using DrabeTro.Resx;
+using Xamarin.Forms;
+using System.Collections.Generic;
+using DrabeTro.CustomViews;
+using DrabeTro.Views;
+
+namespace DrabeTro
+{
+    public class InfoPage : ContentPage
+    {
+        /// <summary>
+        /// Builds one section showing the build string and an entry that opens the licence page.
+        /// </summary>
+        public InfoPage()
+        {
+            Title = AppResources.MenuTitleInfo;
+            // The empty back-button title leaves pages pushed from here showing no title text on
+            // their back button.
+            NavigationPage.SetBackButtonTitle(this, "");
+
+            ScrollView sv = new ScrollView();
+            {
+                ScrollView scrollView = sv;
+                StackLayout stackLayout = new StackLayout();
+                {
+                    stackLayout.Spacing = 0;
+                    IList<View> children = stackLayout.Children;
+                    {
+                        children.Add(new ItemsView
+                        {
+                            Header = AppResources.InfoAppInfo,
+                            ItemsSource = new CellView[]
+                            {
+                                new CellView
+                                {
+                                    Title = "Build",
+                                    Subtitle = TFSBUILD.build
+                                },
+                                new ArrowCellView
+                                {
+                                    Command = new Command(() => Navigation.PushAsync(new LicencePage())),
+                                    Title = AppResources.InfoLicences
+                                }
+                            },
+                        });
+                    }
+                    scrollView.Content = stackLayout;
+                }
+                Content = scrollView;
+            }
+        }
+
+        private void ct()
+        {
+            Navigation.PushAsync(new LicencePage());
+        }
+    }
+}
