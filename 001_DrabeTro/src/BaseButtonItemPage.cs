@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Windows.Input;
 using System.Runtime.CompilerServices;
 using DrabeTro.Views;
+using ItemsView = DrabeTro.CustomViews.ItemsView;
 namespace DrabeTro
 {
 	public class BaseButtonItemPage : ContentPage

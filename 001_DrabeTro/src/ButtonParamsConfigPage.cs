@@ -4,6 +4,7 @@ using Xamarin.Forms;
 using DrabeTro.CustomViews;
 using DrabeTro.Views;
 using DrabeTro.Resx;
+using ItemsView = DrabeTro.CustomViews.ItemsView;
 
 namespace DrabeTro
 {

@@ -4,6 +4,7 @@ using DrabeTro.Resx;
 using DrabeTro.CustomViews;
 using Xamarin.Forms;
 using DrabeTro.Views;
+using ItemsView = DrabeTro.CustomViews.ItemsView;
 
 namespace DrabeTro
 {

@@ -5,6 +5,7 @@ using DrabeTro.CustomViews;
 using DrabeTro.Resx;
 using DrabeTro.Views;
 using Xamarin.Forms;
+using ItemsView = DrabeTro.CustomViews.ItemsView;
 
 namespace DrabeTro
 {

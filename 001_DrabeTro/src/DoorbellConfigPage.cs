@@ -121,7 +121,7 @@ namespace DrabeTro
 				m_doorBellLayoutView = null;
 			}
 
-			if ((bellLayout != BellControlLayout.None) && (buttonItems != null))
+			if ((bellLayout != BellControlLayout.NotDefined) && (buttonItems != null))
 			{
 				int buttonCount = buttonItems.Length;
 				int? itemCount = layoutItems?.Where(item => item.ItemType == ButtonLayoutObjectType.Button).Count();

@@ -3,6 +3,7 @@ using Xamarin.Forms;
 using System.Collections.Generic;
 using DrabeTro.CustomViews;
 using DrabeTro.Views;
+using ItemsView = DrabeTro.CustomViews.ItemsView;
 
 namespace DrabeTro
 {

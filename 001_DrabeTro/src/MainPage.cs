@@ -3,6 +3,7 @@ using System.Windows.Input;
 using DrabeTro.Controllers;
 using DrabeTro.CustomViews;
 using Xamarin.Forms;
+using ItemsView = DrabeTro.CustomViews.ItemsView;
 
 namespace DrabeTro
 {

@@ -7,6 +7,7 @@ using DrabeTro.Views;
 using DrabeTro.Resx;
 using DrabeTro.ViewModels;
 using DrabeTro.CustomViews;
+using ItemsView = DrabeTro.CustomViews.ItemsView;
 
 namespace DrabeTro.Controllers
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using DrabeTro.Resx;
 using DrabeTro.Views;
-using DrabeTro.Models;
 using DrabeTro.ViewModels;
 using DrabeTro.CustomViews;
 using Xamarin.Forms;
@@ -24,7 +23,7 @@ namespace DrabeTro.Controllers
             // A button count of zero is still a finished setup, as long as a layout has been
             // picked. In that case models is an empty array, All() is true, and the confirmed page
             // is shown.
-            if (App.ParamsManager.BellButtonCount >= 0 && App.ParamsManager.BellCtrlLayout != BellCtrlLayout.None)
+            if (App.ParamsManager.BellButtonCount >= 0 && App.ParamsManager.BellCtrlLayout != BellControlLayout.NotDefined)
             {
                 models = ButtonModels.ToArray();
 
@@ -261,7 +260,7 @@ namespace DrabeTro.Controllers
             }
             var viewModel = new DoorbellConfigViewModel
             {
-                State = models.All(item => item.HasCompleted) ? isInEditing ? DoorbellConfigPageState.InEditing : DoorbellConfigPageState.Confirmed : DoorbellConfigPageState.None,
+                State = models.All(item => item.HasCompleted) ? isInEditing ? DoorbellConfigPageState.Complete : DoorbellConfigPageState.Confirmed : DoorbellConfigPageState.Incomplete,
                 Layout = App.ParamsManager.BellCtrlLayout,
                 DoorbellLayout = DoorbellPageObjectsProvider.CurrentObjectsList
             };
@@ -301,7 +300,7 @@ namespace DrabeTro.Controllers
                             // Every change on a button's parameter page works out the state again
                             // from all models. A confirmed setup is changed here too, so editing a
                             // button takes it out of Confirmed.
-                            var newState = models.All(item => item.HasCompleted) ? DoorbellConfigPageState.InEditing : DoorbellConfigPageState.None;
+                            var newState = models.All(item => item.HasCompleted) ? DoorbellConfigPageState.Complete : DoorbellConfigPageState.Incomplete;
                             if (viewModel.State != DoorbellConfigPageState.Confirmed || newState != DoorbellConfigPageState.Complete)
                                 viewModel.State = newState;
                         })).
@@ -376,7 +375,7 @@ namespace DrabeTro.Controllers
                     case nameof(viewModel.State):
                         // Save is enabled only in the Complete state, so its can-execute check has
                         // to be run again each time the state changes.
-                        viewModel.SaveCommand.ChangeCanExecute();
+                        ((Command)viewModel.SaveCommand).ChangeCanExecute();
                         break;
                 }
             };

@@ -3,10 +3,8 @@ using DrabeTro.Resx;
 
 using Xamarin.Forms;
 
-using DrabeTro.Utils;
 using DrabeTro.ViewModels;
 using DrabeTro.Views;
-using DrabeTro.Models;
 using System.Windows.Input;
 
 namespace DrabeTro.Controllers

@@ -4,9 +4,8 @@ using Xamarin.Forms;
 using DrabeTro.ViewModels;
 using DrabeTro.Views;
 using DrabeTro.CustomViews;
-using DrabeTro.Models;
 using DrabeTro.Resx;
-using DrabeTro.Utils;
+using ItemsView = DrabeTro.CustomViews.ItemsView;
 
 namespace DrabeTro.Controllers
 {

@@ -1,7 +1,4 @@
-using DrabeTro.Engine;
-using DrabeTro.Models;
 using DrabeTro.Resx;
-using DrabeTro.Utils;
 using DrabeTro.Views;
 using Xamarin.Forms;
 using DrabeTro.ViewModels;

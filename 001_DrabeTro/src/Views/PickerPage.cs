@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using DrabeTro.CustomViews;
 using Xamarin.Forms;
+using ItemsView = DrabeTro.CustomViews.ItemsView;
 namespace DrabeTro.Views
 {
     /// <summary>
