@@ -124,16 +124,16 @@ namespace DrabeTro
                 try
                 {
                     // DTD processing is prohibited, so imported XML that carries a document type
-                    // declaration fails with an XmlException and is rejected.
+                    // declaration fails and is rejected.
                     using (XmlReader xmlReader = XmlReader.Create(reader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit }))
                     {
                         newContainer = (ParametersContainer) serializer.Deserialize(xmlReader);
                     }
                 }
-                catch (System.Xml.XmlException /*ex*/)
+                catch (InvalidOperationException /*ex*/)
                 {
-                    // Only XmlException is caught here. Any other exception thrown during
-                    // deserialization still propagates to the caller.
+                    // XmlSerializer reports every read error, malformed XML and a DTD included,
+                    // as InvalidOperationException.
                     newContainer = null;
                 }
             }

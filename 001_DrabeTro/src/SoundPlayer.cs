@@ -19,10 +19,6 @@ namespace DrabeTro
 			}
 		}
 
-		/// <summary>
-		/// Defaults to the last entry, 1133 baud.
-		/// </summary>
-		private static byte transmissionSpeed = (byte)(SoundPlayer.baudrates.Length - 1);
 		private static readonly double[] baudrates = {
 			170.0,
 			212.5,
@@ -32,6 +28,10 @@ namespace DrabeTro
 			850.0,
 			1133.0
 		};
+		/// <summary>
+		/// Defaults to the last entry, 1133 baud.
+		/// </summary>
+		private static byte transmissionSpeed = (byte)(SoundPlayer.baudrates.Length - 1);
 
 		/// <summary>
 		/// Each entry is the parity contribution of one data bit and sets only bits 8 to 11, so

@@ -12,6 +12,8 @@ using Android.Views;
 using Application = Android.App.Application;
 using IO = Java.IO;
 using Xamarin.Forms;
+[assembly: Dependency(typeof(DrabeTro.Droid.FileManager))]
+[assembly: Dependency(typeof(DrabeTro.Droid.PlatformSoundPlayer))]
 
 namespace DrabeTro.Droid
 {

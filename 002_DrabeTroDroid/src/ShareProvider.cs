@@ -28,7 +28,7 @@ namespace DrabeTro.Droid
             }
             catch (IOException)
             {
-                return ShareResult.NoAccess;
+                return ShareResult.IOError;
             }
 
             var uri = Android.Net.Uri.FromFile(file);

@@ -42,7 +42,9 @@ namespace DrabeTro.CustomViews
 
     private readonly ItemsSourceHelper m_itemsSourceHelper;
 
-    private readonly ContentView m_itemsPanelContainer;
+    // Made before the base constructor, which applies the implicit style and so may set the items
+    // panel template.
+    private readonly ContentView m_itemsPanelContainer = new ContentView();
 
     private Layout<View> m_itemsPanel;
 
@@ -55,8 +57,6 @@ namespace DrabeTro.CustomViews
       // The helper reports changes in the items source as insert and remove calls. These edit the
       // panel in place.
       this.m_itemsSourceHelper = new ItemsSourceHelper(this.InsertItems, this.RemoveItems);
-
-      this.m_itemsPanelContainer = new ContentView();
 
       var stackPanel = new StackLayout { Spacing = 0.0 };
 

@@ -121,19 +121,19 @@ namespace DrabeTro.Views
                     Children =
                     {
                          new ItemView  { ItemBinding = new Binding("Header", BindingMode.OneWay, source: this), ItemTemplateBinding = new Binding("HeaderTemplate", BindingMode.OneWay, source: this) },
-                        new ItemsView { HeaderBinding = new Binding("ItemsTitle", BindingMode.OneWay, source: this), ItemsSourceBinding = new Binding("ItemsSource", BindingMode.OneWay, source: this), ItemTemplate = new DataTemplate(() => {
+                        new ItemsView { HeaderBinding = new Binding("ItemsTitle", BindingMode.OneWay, source: this), ItemsSourceBinding = new Binding("ItemsSource", BindingMode.OneWay, source: this), ItemTemplateBinding = new Binding("DisplayMemberPath", BindingMode.OneWay, source: this, converter: new ValueConverter(path => path == null ? null : new DataTemplate(() => {
                             var cell = new CheckmarkCellView ();
-                            // DisplayMemberPath is read once, when a cell is created; changing it
-                            // later only affects cells built afterwards. The "{0}" format turns
+                            // The template is made anew for each DisplayMemberPath, so setting it
+                            // rebuilds the cells with its path. The "{0}" format turns
                             // non-string values into text for the title.
-                            cell.TitleBinding = new Binding (DisplayMemberPath, BindingMode.OneWay, stringFormat: "{0}") ;
+                            cell.TitleBinding = new Binding ((string)path, BindingMode.OneWay, stringFormat: "{0}") ;
                             cell.Command = selectItemCommand;
                             // Each cell shows its check when SelectedItem equals its own item by
                             // Equals, so after a tap every cell's check updates through this
                             // binding without the page tracking cells.
                             cell.ContentBinding = new Binding("SelectedItem", BindingMode.OneWay, source: this, converter: new ValueConverter((value)=> Equals(value, cell.BindingContext))) ;
                             return cell;
-                        }) },
+                        }))) },
                          new ItemView {ItemBinding = new Binding("Footer", BindingMode.OneWay, source: this), ItemTemplateBinding = new Binding("FooterTemplate", BindingMode.OneWay, source: this)  },
                    }
                 }
