@@ -29,17 +29,7 @@ namespace Xamarin.Forms.Platform.Android
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) => Looper.Post(() => Answer(alert)));
             MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName, (page, sheet) => Looper.Post(() => Answer(sheet)));
             application.PropertyChanged += OnScreenPropertyChanged;
-            application.DescendantAdded += (sender, e) => Watch(e.Element);
-            application.DescendantRemoved += (sender, e) => RefreshScreen();
-            foreach (var element in application.Descendants())
-                Watch(element);
             RefreshScreen();
-        }
-
-        void Watch(Element element)
-        {
-            if (element is Page page && m_watched.Add(page))
-                page.PropertyChanged += OnScreenPropertyChanged;
         }
 
         void OnScreenPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -81,6 +71,8 @@ namespace Xamarin.Forms.Platform.Android
                         page.SendDisappearing();
                     foreach (var page in m_onScreen.Except(before))
                     {
+                        if (m_watched.Add(page))
+                            page.PropertyChanged += OnScreenPropertyChanged;
                         page.IsPlatformEnabled = true;
                         if (!(page is IPageContainer<Page>) && !(page is FlyoutPage))
                             Console.WriteLine($"[page] {page.GetType().Name} \"{page.Title}\"");

@@ -105,16 +105,31 @@ namespace DrabeTro.Tests
 
         public T FindCell<T>(string title) where T : CellView => Find<T>(cell => cell.Title == title);
 
+        /// <summary>Taps a view, once the page pushed by the last tap has come.</summary>
         public void Tap(View view)
         {
+            RunUntil(() => !App.isPushing);
             if (view is Button button)
             {
                 Assert.True(button.IsEnabled, "button disabled: " + button.Text);
                 ((IButtonController)button).SendClicked();
                 return;
             }
-            var tap = view.GestureRecognizers.OfType<TapGestureRecognizer>().First();
-            tap.Command?.Execute(tap.CommandParameter);
+            view.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(view);
+        }
+
+        public void Tap(ToolbarItem item)
+        {
+            RunUntil(() => !App.isPushing);
+            ((IMenuItemController)item).Activate();
+        }
+
+        /// <summary>Opens the menu and picks an item.</summary>
+        public void Menu(string title)
+        {
+            var mainPage = (MainPage)Xamarin.Forms.Application.Current.MainPage;
+            mainPage.IsPresented = true;
+            Tap(Find<MasterPageItemCell>(cell => cell.Title == title, mainPage.Master));
         }
 
         public void TapCell(string title) => Tap(FindCell<CellView>(title));
