@@ -119,9 +119,9 @@ namespace Android.Content
 
 namespace Android.Content.PM
 {
-    public enum LaunchMode { Multiple, SingleTop, SingleTask, SingleInstance }
+    public enum LaunchMode { SingleInstance = 3 }
 
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1, SensorPortrait = 7 }
+    public enum ScreenOrientation { SensorPortrait = 7 }
 
     [Flags]
     public enum ConfigChanges { Orientation = 0x80, ScreenSize = 0x400 }

@@ -26,7 +26,6 @@ namespace Xamarin.Forms
     public static class Forms
     {
         public static Context Context { get; private set; }
-        public static bool IsInitialized { get; private set; }
 
         public static event EventHandler<ViewInitializedEventArgs> ViewInitialized;
 
@@ -44,7 +43,6 @@ namespace Xamarin.Forms
             Device.SetIdiom(TargetIdiom.Phone);
             DependencyService.Register<ISystemResourcesProvider, ResourcesProvider>();
             DependencyService.Register<IDeserializer, Deserializer>();
-            IsInitialized = true;
         }
 
         class AndroidPlatformServices : IPlatformServices

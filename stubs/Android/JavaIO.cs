@@ -46,8 +46,6 @@ namespace Java.IO
                 return false;
             }
         }
-
-        public override string ToString() => AbsolutePath;
     }
 
     /// <summary>Writes text to a file, replacing what it held; failures are Java's IOException.</summary>

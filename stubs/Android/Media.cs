@@ -6,13 +6,13 @@ using System.IO;
 
 namespace Android.Media
 {
-    public enum Stream { VoiceCall = 0, System = 1, Ring = 2, Music = 3 }
+    public enum Stream { Music = 3 }
 
     public enum ChannelOut { Mono = 4, Stereo = 12 }
 
     public enum Encoding { Pcm16bit = 2, Pcm8bit = 3 }
 
-    public enum AudioTrackMode { Static = 0, Stream = 1 }
+    public enum AudioTrackMode { Static = 0 }
 
     public class AudioManager
     {

@@ -25,9 +25,9 @@ namespace Android.OS
 
         static readonly TimeSpan Poll = TimeSpan.FromMilliseconds(50);
 
-        public static Thread MainThread { get; internal set; }
+        internal static Thread MainThread { get; set; }
 
-        public static void Post(Action action) => s_messages.Add(action);
+        internal static void Post(Action action) => s_messages.Add(action);
 
         /// <summary>
         /// Runs the queued messages on the calling thread until <paramref name="until"/> holds or

@@ -12,9 +12,9 @@ namespace Android.Views
     {
         public string ContentDescription { get; set; }
         public object WindowToken { get; } = new object();
-        public bool IsFocused { get; private set; }
 
-        public void ClearFocus() => IsFocused = false;
+        /// <summary>Nothing holds focus without a renderer.</summary>
+        public void ClearFocus() { }
     }
 
     public class Window
@@ -28,7 +28,7 @@ namespace Android.Views
 
 namespace Android.Views.InputMethods
 {
-    public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
+    public enum HideSoftInputFlags { None = 0 }
 
     /// <summary>No soft keyboard shows here: hiding finds none open.</summary>
     public class InputMethodManager
