@@ -138,6 +138,9 @@ namespace DrabeTro.Tests
 
         public void Back() => Activity.OnBackPressed();
 
+        /// <summary>An intent that reaches the running activity.</summary>
+        public void NewIntent(Intent intent) => m_system.CallActivityOnNewIntent(Activity, intent);
+
         public void Dispose()
         {
             m_system.CallActivityOnPause(Activity);

@@ -36,9 +36,10 @@ namespace DrabeTro.Tests
         {
             string file = Path.Combine(Directory.CreateTempSubdirectory("backup").FullName, "notes.tfsbackup");
             File.WriteAllText(file, "garbage");
-            using (var app = new AppDriver(ViewIntent(file)))
+            using (var app = new AppDriver())
             {
                 app.Answer("1");
+                app.NewIntent(ViewIntent(file));
                 app.RunUntilOutput(AppResources.ImportFailed);
                 Assert.Equal("9", app.Settings.GeneralParameters.NumberDoorOpener);
                 Assert.False(File.Exists(Path.Combine(app.Documents, ParametersManager.SettingsFileName)));
