@@ -21,6 +21,8 @@ namespace DrabeTro
 			// These three views are the function settings of the base page. The automatic door
 			// opener switch is added separately.
 			FunctionSettings = new object[] {LightSwitch, AdditionalBellSwitch, FrequencyCellView};
+			// Its own section, right after the function settings.
+			RootListItems.Insert(4, new ItemsView { ItemsSource = new object[] { AppendSwitch } });
 
 			// Index 2 places the name field after the first two items of the base list.
 			RootListItems.Insert(2, new ItemsView

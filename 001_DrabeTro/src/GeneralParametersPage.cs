@@ -149,6 +149,13 @@ namespace DrabeTro
                                 ContentBinding = new Binding("DurationOfCallSignal", BindingMode.TwoWay),
                                 ItemsSourceBinding = new Binding("AvailableCallSignalDurations", BindingMode.OneWay)
                             },
+                            new ArrowCellView
+                            {
+                                Title = AppResources.SettingCallDelay,
+                                Subtitle = AppResources.SettingCallDelayInfo,
+                                ContentBinding = new Binding("CallDelay.ShortDisplayString", BindingMode.OneWay),
+                                CommandBinding = new Binding("CallDelayCommand", BindingMode.OneWay)
+                            },
                         }
                     },
                     new CustomViews.ItemsView

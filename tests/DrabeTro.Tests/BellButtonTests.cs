@@ -56,6 +56,7 @@ namespace DrabeTro.Tests
                 app.Type(app.Find<EntryCellView>(cell => cell.Subtitle == AppResources.ButtonNameInfo), "Miller");
                 app.Type(CallTarget(app), "12#");
                 app.Find<Switch>(root: app.FindCell<SwitchCellView>(AppResources.BellItemSettingLight)).IsToggled = true;
+                app.Find<Switch>(root: app.FindCell<SwitchCellView>(AppResources.BellItemSettingDoorOpenAutomatic)).IsToggled = true;
                 app.TapCell(AppResources.BellItemSettingSwitchFrequency);
                 var frequencies = app.Screen.Descendants().OfType<CheckmarkCellView>().ToList();
                 Assert.Equal(ParametersSelectionProvider.GetItems("SwitchFrequency").Select(item => item.DisplayString), frequencies.Select(cell => cell.Title));
@@ -67,10 +68,12 @@ namespace DrabeTro.Tests
 
                 Assert.Equal("Miller", config.Buttons[0].Name);
                 var model = App.ParamsManager.BellButtonAtIndex(0);
-                Assert.Equal(("12#", true, 2, "Garage"), (model.CallTarget, model.LightOn, model.SwitchFrequency, model.SwitchName));
+                Assert.Equal(("12#", true, 2, "Garage", true), (model.CallTarget, model.LightOn, model.SwitchFrequency, model.SwitchName, model.DoorOpenerAutomatic));
                 Confirm(app);
                 Assert.Equal(DoorbellConfigPageState.Confirmed, config.State);
-                Assert.Contains("<BellButtonCount>2</BellButtonCount>", File.ReadAllText(Path.Combine(app.Documents, ParametersManager.SettingsFileName)));
+                var saved = File.ReadAllText(Path.Combine(app.Documents, ParametersManager.SettingsFileName));
+                Assert.Contains("<BellButtonCount>2</BellButtonCount>", saved);
+                Assert.Contains("<DoorOpenerAutomatic>true</DoorOpenerAutomatic>", saved);
                 app.Tap(app.Find<Button>(button => button.Text == AppResources.TransportButtonTitle));
                 Assert.IsType<TransportInfoPinPage>(app.Screen);
             }

@@ -29,9 +29,14 @@ namespace DrabeTro.Tests
                 Assert.Equal(items.Select(item => item.DisplayString), cells.Select(cell => cell.Title));
                 app.Tap(cells[2]);
                 Assert.IsType<GeneralParametersPage>(app.Screen);
+                app.TapCell(AppResources.SettingCallDelay);
+                var delays = app.Screen.Descendants().OfType<CheckmarkCellView>().ToList();
+                var delayItems = ParametersSelectionProvider.GetItems("CallDelay").ToList();
+                Assert.Equal(delayItems.Select(item => item.DisplayString), delays.Select(cell => cell.Title));
+                app.Tap(delays[3]);
 
                 var saved = app.Settings.GeneralParameters;
-                Assert.Equal(("123", "456", true, items[2].SelectionValue), (saved.NumberDoorOpener, saved.NumberLight, saved.BellOutOnCall, saved.MaxTalkingTime));
+                Assert.Equal(("123", "456", true, items[2].SelectionValue, delayItems[3].SelectionValue), (saved.NumberDoorOpener, saved.NumberLight, saved.BellOutOnCall, saved.MaxTalkingTime, saved.CallDelay));
                 app.Menu(AppResources.MenuTitleInfo);
                 Assert.Contains("<NumberLight>456</NumberLight>", File.ReadAllText(Path.Combine(app.Documents, ParametersManager.SettingsFileName)));
             }
