@@ -121,12 +121,17 @@ namespace DrabeTro
         /// the whole current sequence.
         /// </summary>
         public BindableCollection(BindingBase valueBinding, Action<IEnumerable> changed)
-            : base(valueBinding)
         {
+            // The handlers are attached before the binding is set, so the action already sees the
+            // first bound collection.
             if(changed != null)
             {
                 ValueChanged += (sender, oldValue, newValue) => changed.Invoke(newValue);
                 CollectionChanged += (sender, args) => changed.Invoke(Value);
+            }
+            if(valueBinding != null)
+            {
+                SetBinding(ValueProperty, valueBinding);
             }
         }
 
@@ -186,12 +191,15 @@ namespace DrabeTro
         /// the full current sequence.
         /// </summary>
         public BindableCollection(BindingBase valueBinding, Action<IEnumerable<V>> changed)
-            : base(valueBinding)
         {
             if(changed != null)
             {
                 ValueChanged += (sender, oldValue, newValue) => changed.Invoke(newValue);
                 CollectionChanged += (sender, args) => changed.Invoke(Value);
+            }
+            if(valueBinding != null)
+            {
+                SetBinding(ValueProperty, valueBinding);
             }
         }
 

@@ -64,9 +64,9 @@ namespace DrabeTro
 			Disappearing += (sender, e) =>
 			{
 
-				// Clears the PIN on leaving, so a later transport needs it entered again; on a
-				// first configuration the constructor sets "0000" again.
-				InputPin = null;
+				// Clears the PIN and its entry on leaving, so a later transport needs it entered
+				// again; a first configuration keeps "0000".
+				reset();
 			};
 
 
@@ -272,9 +272,8 @@ namespace DrabeTro
 		{
 			set
 			{
-				// Compares with SoundPlayer's current speed rather than m_baud, so a value equal
-				// to the player's speed neither stores nor notifies.
-				if (SoundPlayer.TransmissionSpeed != value)
+				// A value equal to the shown speed neither stores nor notifies.
+				if (m_baud != value)
 				{
 					m_baud = value;
 					Xamarin.Forms.Application.Current.Properties["baud"] = value.ToString();
@@ -295,6 +294,7 @@ namespace DrabeTro
 			if (Xamarin.Forms.Application.Current.Properties.ContainsKey("baud"))
 			{
 				m_baud = Byte.Parse(Xamarin.Forms.Application.Current.Properties["baud"].ToString());
+				SoundPlayer.TransmissionSpeed = m_baud;
 			}
 			else
 			{

@@ -83,9 +83,9 @@ namespace DrabeTro
         }
 
         /// <summary>
-        /// Copies the editable param_ fields into packet objects. Only call targets, PIN and codes
-        /// are reset each time; the other optional blocks keep their earlier object when their
-        /// source is empty.
+        /// Copies the editable param_ fields into packet objects. Call targets, the door opener and
+        /// light numbers, PIN and codes are reset each time; the other optional blocks keep their
+        /// earlier object when their source is empty.
         /// </summary>
         private void transpose()
         {
@@ -112,11 +112,19 @@ namespace DrabeTro
                 p_NumberDoorOpener = new P_NumberDoorOpener();
                 p_NumberDoorOpener.Value = param_NumberDooropener;
             }
+            else
+            {
+                p_NumberDoorOpener = null;
+            }
 
             if (param_NumberLight != null && param_NumberLight.Length > 0)
             {
                 p_NumberLight = new P_NumberLight();
                 p_NumberLight.Value = param_NumberLight;
+            }
+            else
+            {
+                p_NumberLight = null;
             }
 
             p_BellOnCall = new P_BellOnCall();

@@ -74,6 +74,11 @@ namespace DrabeTro.Tests
                 var saved = File.ReadAllText(Path.Combine(app.Documents, ParametersManager.SettingsFileName));
                 Assert.Contains("<BellButtonCount>2</BellButtonCount>", saved);
                 Assert.Contains("<DoorOpenerAutomatic>true</DoorOpenerAutomatic>", saved);
+                OpenButton(app, config, 1);
+                app.Type(CallTarget(app), "45");
+                app.Back();
+                Assert.Equal(DoorbellConfigPageState.Complete, config.State);
+                Confirm(app);
                 app.Tap(app.Find<Button>(button => button.Text == AppResources.TransportButtonTitle));
                 Assert.IsType<TransportInfoPinPage>(app.Screen);
             }

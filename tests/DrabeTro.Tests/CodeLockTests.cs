@@ -76,8 +76,13 @@ namespace DrabeTro.Tests
 
                 app.Answer("2");
                 app.Back();
+                var firstCode = app.FindCell<ArrowCellView>(App.ParamsManager.CodeSchlossList[0].Name);
+                app.Tap(firstCode);
                 app.RunUntil(() => App.ParamsManager.CodeSchlossList.Count == 1);
                 Assert.Equal("1234", App.ParamsManager.CodeSchlossList[0].Code);
+                // The tap while the prompt was open is dropped, and the list still opens its codes.
+                app.Tap(firstCode);
+                app.RunUntil(() => app.Screen is CodeLockCodePage);
             }
         }
 

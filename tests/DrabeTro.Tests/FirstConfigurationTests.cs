@@ -30,10 +30,12 @@ namespace DrabeTro.Tests
                 Assert.False(next.IsEnabled);
                 app.Type(pin, "4711");
                 app.Type(repeat, "4711");
+                app.Type(repeat, "4712");
+                app.Type(pin, "4712");
                 Assert.True(next.IsEnabled);
                 app.Tap(next);
                 Assert.IsType<ButtonCountSettingPage>(app.Screen);
-                Assert.Equal("4711", app.Settings.GeneralParameters.NewPin);
+                Assert.Equal(("4712", "4712"), (app.Settings.GeneralParameters.NewPin, app.Settings.GeneralParameters.NewPinRepeat));
                 Assert.True(App.ParamsManager.isFirstConf);
             }
         }

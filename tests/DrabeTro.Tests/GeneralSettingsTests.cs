@@ -59,7 +59,7 @@ namespace DrabeTro.Tests
 
                 app.Type(numbers[0], "1");
                 Assert.Null(viewModel.LightCodeError);
-                Assert.Equal(("1", "8"), (app.Settings.GeneralParameters.NumberDoorOpener, app.Settings.GeneralParameters.NumberLight));
+                Assert.Equal(("1", "9"), (app.Settings.GeneralParameters.NumberDoorOpener, app.Settings.GeneralParameters.NumberLight));
             }
         }
     }

@@ -41,8 +41,8 @@ namespace DrabeTro.Controllers
 					var item = new CodeLockViewModel.CodeItem { Name = model.Name };
 					item.Command = new Command(() => {
 							// App.isPushing blocks a second navigation while one is running; it is
-							// cleared when the push task completes.
-							if (!App.isPushing) { App.isPushing = true; }
+							// cleared when the push task completes, so it is set only when a push runs.
+							if (!App.isPushing && m_isEnabled) { App.isPushing = true; }
 							else { return; }
                             if (m_isEnabled)
                                 m_page.Navigation.PushAsync(
@@ -53,7 +53,7 @@ namespace DrabeTro.Controllers
 					codeItems.Add(item);
 				}
 			var addCodeCommand = new Command(() => {
-					if (!App.isPushing) { App.isPushing = true; }
+					if (!App.isPushing && m_isEnabled) { App.isPushing = true; }
 					else { return; }
                     if (m_isEnabled)
                     {
@@ -78,7 +78,7 @@ namespace DrabeTro.Controllers
 								// Passing a non-null argument forces navigation even while
 								// App.isPushing is set, because the add command already set that
 								// flag before running this one.
-								if (App.isPushing && force == null) { return; }
+								if ((App.isPushing && force == null) || !m_isEnabled) { return; }
 								else { App.isPushing = true; }
                                 if (m_isEnabled)
                                     m_page.Navigation.PushAsync(

@@ -301,7 +301,7 @@ namespace DrabeTro.Controllers
                             // from all models. A confirmed setup is changed here too, so editing a
                             // button takes it out of Confirmed.
                             var newState = models.All(item => item.HasCompleted) ? DoorbellConfigPageState.Complete : DoorbellConfigPageState.Incomplete;
-                            if (viewModel.State != DoorbellConfigPageState.Confirmed || newState != DoorbellConfigPageState.Complete)
+                            if (viewModel.State != newState)
                                 viewModel.State = newState;
                         })).
                             

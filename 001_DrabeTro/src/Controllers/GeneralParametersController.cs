@@ -151,8 +151,9 @@ namespace DrabeTro.Controllers
                         // then compared with the other code.
                         if ((viewModel.DoorCodeError = ValidatePositiveSixDigitEntry(viewModel.DoorCode)) == null)
                         {
-                            // Door and light codes must differ. Once they do, both errors clear,
-                            // because the other field may still show the equality error.
+                            // Door and light codes must differ. Once they do, the other field is
+                            // checked again, because it may still show the equality error, and
+                            // stored when it is well-formed.
                             if (viewModel.LightCode == viewModel.DoorCode)
                             {
                                 viewModel.DoorCodeError = AppResources.LightAndDoorCodesEqualError;
@@ -160,7 +161,8 @@ namespace DrabeTro.Controllers
                             else
                             {
                                 viewModel.DoorCodeError = null;
-                                viewModel.LightCodeError = null;
+                                if ((viewModel.LightCodeError = ValidatePositiveSixDigitEntry(viewModel.LightCode)) == null)
+                                    model.NumberLight = viewModel.LightCode;
                                 model.NumberDoorOpener = viewModel.DoorCode;
                             }
                         }
@@ -174,7 +176,8 @@ namespace DrabeTro.Controllers
                             }
                             else
                             {
-                                viewModel.DoorCodeError = null;
+                                if ((viewModel.DoorCodeError = ValidatePositiveSixDigitEntry(viewModel.DoorCode)) == null)
+                                    model.NumberDoorOpener = viewModel.DoorCode;
                                 viewModel.LightCodeError = null;
                                 model.NumberLight = viewModel.LightCode;
                             }
@@ -205,6 +208,7 @@ namespace DrabeTro.Controllers
                                 else
                                 {
                                     viewModel.PinRepeatError = null;
+                                    model.NewPinRepeat = viewModel.PinRepeat;
                                     model.NewPin = viewModel.Pin;
                                 }
                             }

@@ -87,7 +87,9 @@ namespace DrabeTro.CustomViews
         if (this.m_dividerTemplate != null)
         {
           // Turns the item index into a child index in the alternating item and divider sequence.
-          index *= 2;
+          // Past item 0 it is the slot right after the item before, so each new item gets its
+          // divider between that item and itself.
+          index = index > 0 ? index * 2 - 1 : 0;
         }
 
         foreach (var item in items)

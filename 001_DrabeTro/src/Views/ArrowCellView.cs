@@ -95,7 +95,7 @@ namespace DrabeTro.Views
                 propertyName: "ValueFontSize",
                 returnType: typeof(double),
                 declaringType: typeof(ArrowCellView),
-                defaultValue: 1.0);
+                defaultValue: -1.0);
 
         public BindingBase ValueFontSizeBinding
         {

@@ -99,10 +99,10 @@ public class CellView : TemplatedView
 	}
 
 	/// <summary>
-	/// The default of 1.0 applies until a size is set or bound, so an unset row draws very small
-	/// text.
+	/// The default of -1 is the label's own default, so an unset row draws the platform's default
+	/// size.
 	/// </summary>
-	public static readonly BindableProperty TitleFontSizeProperty = BindableProperty.Create(nameof(TitleFontSize), typeof(double), typeof(CellView), 1.0);
+	public static readonly BindableProperty TitleFontSizeProperty = BindableProperty.Create(nameof(TitleFontSize), typeof(double), typeof(CellView), -1.0);
 
 	public double TitleFontSize
 	{
@@ -197,7 +197,7 @@ public class CellView : TemplatedView
 		}
 	}
 
-	public static readonly BindableProperty SubtitleFontSizeProperty = BindableProperty.Create(nameof(SubtitleFontSize), typeof(double), typeof(CellView), 1.0);
+	public static readonly BindableProperty SubtitleFontSizeProperty = BindableProperty.Create(nameof(SubtitleFontSize), typeof(double), typeof(CellView), -1.0);
 
 	public double SubtitleFontSize
 	{

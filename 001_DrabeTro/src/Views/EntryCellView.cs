@@ -99,7 +99,7 @@ namespace DrabeTro.Views
         /// <summary>
         /// Zero, the default, means no length limit is applied by the template.
         /// </summary>
-        public static readonly BindableProperty MaxLengthProperty = BindableProperty.Create<EntryCellView.Template, int>(x => x.MaxLength, 0);
+        public static readonly BindableProperty MaxLengthProperty = BindableProperty.Create<EntryCellView, int>(x => x.MaxLength, 0);
 
         public int MaxLength
         {
@@ -167,7 +167,7 @@ namespace DrabeTro.Views
                         if (MaxLength > 0)
                         {
                             string text = entry.Text;
-                            if (text.Length > MaxLength)
+                            if (text != null && text.Length > MaxLength)
                             {
                                 // Removes only the last character, so pasting well past the limit
                                 // is cut back one step per re-raised event; for example "abcdef"

@@ -203,6 +203,7 @@ namespace DrabeTro.Views
                             // range. For example, 5 items give a Maximum of 4 and indices 0 to 4.
                             m_slider.Maximum = count - 1;
                             m_slider.Value = i;
+                            m_sliderValue = i;
                             m_slider.IsEnabled = true;
                             m_slider.IsVisible = true;
 
@@ -229,6 +230,7 @@ namespace DrabeTro.Views
                         {
                             m_slider.Maximum = count - 1;
                             m_slider.Value = i;
+                            m_sliderValue = i;
                             m_slider.IsEnabled = true;
                             m_slider.IsVisible = true;
 
