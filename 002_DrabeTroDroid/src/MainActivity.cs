@@ -98,7 +98,7 @@ namespace DrabeTro.Droid
                                     {
                                         try {
                                             stream = File.OpenRead(path); }
-                                        catch (IO.IOException) {}
+                                        catch (Exception e) when (e is UnauthorizedAccessException || e is IOException) {}
                                     }
                                     break;
 
@@ -118,9 +118,10 @@ namespace DrabeTro.Droid
                             {
                                 try
                                 {
-                                    success = App.ParamsManager.Import(new StreamReader(stream).ReadToEnd());
+                                    using (var reader = new StreamReader(stream))
+                                        success = App.ParamsManager.Import(reader.ReadToEnd());
                                 }
-                                catch (IO.IOException) { }
+                                catch (IOException) { }
                             }
                             App.Current.ShowImportResult(success);
                         }

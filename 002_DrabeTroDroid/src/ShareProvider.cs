@@ -16,6 +16,9 @@ namespace DrabeTro.Droid
                 return ShareResult.Error;
 
             var file = new File(Application.Context.GetExternalFilesDir(null), fileName);
+            // An existing file is kept unless the caller allows replacing it.
+            if (!replaceExistingFile && file.Exists())
+                return ShareResult.NameColisionError;
 
             try
             {

@@ -29,6 +29,8 @@ namespace Java.IO
             return System.IO.Directory.EnumerateFileSystemEntries(AbsolutePath).Select(path => new File(path)).ToArray();
         }
 
+        public bool Exists() => System.IO.File.Exists(AbsolutePath) || System.IO.Directory.Exists(AbsolutePath);
+
         public bool Delete()
         {
             try

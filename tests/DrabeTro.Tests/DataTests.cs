@@ -29,6 +29,15 @@ namespace DrabeTro.Tests
                 Assert.Contains("<NumberLight>66</NumberLight>", File.ReadAllText(backup));
                 Assert.Contains("act=android.intent.action.CHOOSER", app.Output);
                 Assert.Contains("file://" + backup, app.Output);
+
+                // The same name again asks first, and only OK replaces the file.
+                app.Settings.GeneralParameters.NumberLight = "67";
+                app.Answer("2", "1");
+                app.TapCell(AppResources.TransportPageShareConfig);
+                app.RunUntilOutput(AppResources.ExportFailed);
+                Assert.Contains("<NumberLight>66</NumberLight>", File.ReadAllText(backup));
+                app.TapCell(AppResources.TransportPageShareConfig);
+                app.RunUntil(() => File.ReadAllText(backup).Contains("<NumberLight>67</NumberLight>"));
             }
         }
 
@@ -48,6 +57,7 @@ namespace DrabeTro.Tests
                 Assert.False(Directory.Exists(SharedFolder(app)));
 
                 Directory.CreateDirectory(Path.Combine(SharedFolder(app), "Busy.tfsbackup"));
+                app.Answer("1");
                 Share(app, "Busy");
                 Assert.Null(page.ShareFileNameError);
                 app.RunUntilOutput(AppResources.ExportFailed);
