@@ -121,17 +121,13 @@ namespace DrabeTro
         /// the whole current sequence.
         /// </summary>
         public BindableCollection(BindingBase valueBinding, Action<IEnumerable> changed)
+            // The base attaches the value handler before it sets the binding, so the action already
+            // sees the first bound collection.
+            : base(valueBinding, changed == null ? null : new BindableValueChangedHandler<IEnumerable>((sender, oldValue, newValue) => changed.Invoke(newValue)))
         {
-            // The handlers are attached before the binding is set, so the action already sees the
-            // first bound collection.
             if(changed != null)
             {
-                ValueChanged += (sender, oldValue, newValue) => changed.Invoke(newValue);
                 CollectionChanged += (sender, args) => changed.Invoke(Value);
-            }
-            if(valueBinding != null)
-            {
-                SetBinding(ValueProperty, valueBinding);
             }
         }
 
@@ -191,15 +187,11 @@ namespace DrabeTro
         /// the full current sequence.
         /// </summary>
         public BindableCollection(BindingBase valueBinding, Action<IEnumerable<V>> changed)
+            : base(valueBinding, changed == null ? null : new BindableValueChangedHandler<IEnumerable<V>>((sender, oldValue, newValue) => changed.Invoke(newValue)))
         {
             if(changed != null)
             {
-                ValueChanged += (sender, oldValue, newValue) => changed.Invoke(newValue);
                 CollectionChanged += (sender, args) => changed.Invoke(Value);
-            }
-            if(valueBinding != null)
-            {
-                SetBinding(ValueProperty, valueBinding);
             }
         }
 
