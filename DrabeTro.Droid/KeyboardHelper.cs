@@ -19,7 +19,7 @@ namespace DrabeTro.Droid
             {
                 var activity = context as Activity;
                 // Token is null when no view has focus.
-                var token = (context as Activity).CurrentFocus?.WindowToken;
+                var token = activity.CurrentFocus?.WindowToken;
                 inputMethodManager.HideSoftInputFromWindow(token, HideSoftInputFlags.None);
 
                 // Clearing focus stops the edited field from keeping input focus after the

@@ -227,7 +227,7 @@ namespace DrabeTro
 										// to the light image; otherwise it keeps the layout's own
 										// source.
 										icon.SetBinding(Image.SourceProperty, new Binding("IsOnlyLight", BindingMode.OneWay, source: buttonItem, 
-												converter:new ValueConverter(value=> ((value as bool?) == true) ? (object)"licht" : layoutItem.Source)));
+												converter:new ValueConverter(value=> ((value as bool?) == true) ? "licht" : layoutItem.Source)));
 									}
 
 									doorBellLayout.Children.AddRelativeToParent(icon,

@@ -34,13 +34,13 @@ namespace DrabeTro
                 {
                     buff = (byte) ((byte)Char.GetNumericValue(codearray[index*2]) << 4);
                 }
-                else buff = (byte) 0xF0;
+                else buff = 0xF0;
 
                 if ((index * 2 + 1 < codearray.Length))
                 {
                     buff += (byte)Char.GetNumericValue(codearray[index * 2 + 1]);
                 }
-                else buff += (byte) 0x0F;
+                else buff += 0x0F;
 
                 buffer[index] = buff;
             }

@@ -38,14 +38,14 @@ namespace DrabeTro
 		/// ORing it onto the byte never touches the data bits.
 		/// </summary>
 		public static readonly UInt16[] ecc_gen = {
-			(UInt16)(0x300),
-			(UInt16)(0x500),
-			(UInt16)(0x600),
-			(UInt16)(0x700),
-			(UInt16)(0x900),
-			(UInt16)(0xa00),
-			(UInt16)(0xb00),
-			(UInt16)(0xc00)
+			0x300,
+			0x500,
+			0x600,
+			0x700,
+			0x900,
+			0xa00,
+			0xb00,
+			0xc00
 		};
 
 		public static void playFSK(Byte[] input_array)
@@ -56,7 +56,7 @@ namespace DrabeTro
 		
 			int space = 1300;
 			int mark = 2100;
-			double baudrate = SoundPlayer.baudrates[(int)SoundPlayer.TransmissionSpeed];
+			double baudrate = SoundPlayer.baudrates[SoundPlayer.TransmissionSpeed];
 
 			int bit_gap_ms = 50;
 			int pause_ms = 300;
@@ -65,15 +65,15 @@ namespace DrabeTro
 
 			// This is a phase step per sample in table units. For example, a table of 131072
 			// entries with 1300 Hz at 44100 Hz gives a step of 3863.
-			int omega_space = (int)(lut_size * space / samplerate);
-			int omega_mark = (int)(lut_size * mark / samplerate);
+			int omega_space = lut_size * space / samplerate;
+			int omega_mark = lut_size * mark / samplerate;
             const int nco_precision_in_bits = 8;
 			const int nco_base = 1 << nco_precision_in_bits;
 			// Samples per bit in 8-bit fixed point. For example, 44100 Hz at 1133 baud gives
 			// 44100*256/1133, about 9964, which is roughly 38.9 samples per bit.
-			double nco_increment = (double)(samplerate << nco_precision_in_bits) / baudrate;
+			double nco_increment = (samplerate << nco_precision_in_bits) / baudrate;
 
-			double bit_gap_in_samples = (double)(samplerate * bit_gap_ms) / (baudrate * 100);
+			double bit_gap_in_samples = samplerate * bit_gap_ms / (baudrate * 100);
 			double pause_in_samples = samplerate * pause_ms / 1000;
 
 			// Preamble of 116 alternating false/true pairs, followed by 168 constant bits, before
@@ -99,11 +99,11 @@ namespace DrabeTro
 			// Each byte becomes a 12-bit word: 8 data bits plus 4 check bits, which are the XOR of
 			// the generator entries of its set bits.
 			for (int i = 0; i < input_array.Length; i++) {
-				UInt16 temp = (UInt16)input_array[i];
-				UInt16 ecc = (UInt16)0;
+				UInt16 temp = input_array[i];
+				UInt16 ecc = 0;
 
-				UInt16 data_copy = (UInt16)input_array[i];
-				for (UInt16 j = (UInt16)0, mask = (UInt16)1; j < (UInt16)8; j++) {
+				UInt16 data_copy = input_array[i];
+				for (UInt16 j = 0, mask = 1; j < 8; j++) {
 					if ((temp & mask) > 0) {
 						ecc ^= SoundPlayer.ecc_gen[j];
 					}
@@ -204,7 +204,7 @@ namespace DrabeTro
 			 
 			// One sample more per bit than the exact ratio leaves room for fractional-sample
 			// rounding.
-			int buffer_size_in_bytes = (int)(data_to_modulate.Length * (((double)samplerate / baudrate) + 1));
+			int buffer_size_in_bytes = (int)(data_to_modulate.Length * ((samplerate / baudrate) + 1));
 			short[] lut = new short[lut_size];
 			for (int i = 0; i < lut_size; i++) {
 				lut[i] = (short)(Math.Sin(2 * Math.PI * i / lut_size) * 30000);

@@ -244,7 +244,7 @@ namespace DrabeTro.Controllers
 
                         // This overwrites the repeat error set above, so in the end the repeat
                         // error reflects only whether the two entries match.
-                        viewModel.PinRepeatError = ValidatePinEqualness(viewModel) ? (string)null : AppResources.NewPinRepeatError;
+                        viewModel.PinRepeatError = ValidatePinEqualness(viewModel) ? null : AppResources.NewPinRepeatError;
                         break;
                     case nameof(viewModel.DurationOfCallSignal):
                         model.CallSignalDuration = viewModel.DurationOfCallSignal.SelectionValue;

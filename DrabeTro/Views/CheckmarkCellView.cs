@@ -45,7 +45,7 @@ namespace DrabeTro.Views
                 titleLabel.SetBinding(Label.FontAttributesProperty, new TemplateBinding("TitleFontAttributes"));
                 titleLabel.SetBinding(Label.FontFamilyProperty, new TemplateBinding("TitleFontFamily"));
                 titleLabel.SetBinding(Label.FontSizeProperty, new TemplateBinding("TitleFontSize"));
-                Children.Add((View)new StackLayout
+                Children.Add(new StackLayout
                     {
                         VerticalOptions = LayoutOptions.Center,
                         Margin = new Thickness(0, 10),
