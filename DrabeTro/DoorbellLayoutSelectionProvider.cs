@@ -40,7 +40,7 @@ namespace DrabeTro
 		public static int CountOfLayoutSelections(int buttonCount)
 		{
 			int countOfLayouts = 1;
-			var layouts = new List<BellLayoutSelectionSource>();
+			List<BellLayoutSelectionSource> layouts;
 			if(allLayoutDictionary.TryGetValue(buttonCount, out layouts))
 			{
 				countOfLayouts = layouts.Count;
@@ -54,7 +54,7 @@ namespace DrabeTro
 		/// </summary>
 		public static BellControlLayout SingleLayoutSelection(int buttonCount){
 			var layout = BellControlLayout.NotDefined;
-			var layouts = new List<BellLayoutSelectionSource>();
+			List<BellLayoutSelectionSource> layouts;
 			if(allLayoutDictionary.TryGetValue(buttonCount, out layouts)){
 				if(layouts.Count == 1){
 					layout = layouts[0].Layout;

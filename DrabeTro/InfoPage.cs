@@ -1,6 +1,5 @@
 using DrabeTro.Resx;
 using Xamarin.Forms;
-using System.Collections.Generic;
 using DrabeTro.CustomViews;
 using DrabeTro.Views;
 using ItemsView = DrabeTro.CustomViews.ItemsView;
@@ -19,36 +18,28 @@ namespace DrabeTro
             // their back button.
             NavigationPage.SetBackButtonTitle(this, "");
 
-            ScrollView sv = new ScrollView();
+            ScrollView scrollView = new ScrollView();
+            StackLayout stackLayout = new StackLayout();
+            stackLayout.Spacing = 0;
+            stackLayout.Children.Add(new ItemsView
             {
-                ScrollView scrollView = sv;
-                StackLayout stackLayout = new StackLayout();
+                Header = AppResources.InfoAppInfo,
+                ItemsSource = new CellView[]
                 {
-                    stackLayout.Spacing = 0;
-                    IList<View> children = stackLayout.Children;
+                    new CellView
                     {
-                        children.Add(new ItemsView
-                        {
-                            Header = AppResources.InfoAppInfo,
-                            ItemsSource = new CellView[]
-                            {
-                                new CellView
-                                {
-                                    Title = "Build",
-                                    Subtitle = TFSBUILD.build
-                                },
-                                new ArrowCellView
-                                {
-                                    Command = new Command(() => Navigation.PushAsync(new LicencePage())),
-                                    Title = AppResources.InfoLicences
-                                }
-                            },
-                        });
+                        Title = "Build",
+                        Subtitle = TFSBUILD.build
+                    },
+                    new ArrowCellView
+                    {
+                        Command = new Command(() => Navigation.PushAsync(new LicencePage())),
+                        Title = AppResources.InfoLicences
                     }
-                    scrollView.Content = stackLayout;
-                }
-                Content = scrollView;
-            }
+                },
+            });
+            scrollView.Content = stackLayout;
+            Content = scrollView;
         }
 
         private void ct()

@@ -28,7 +28,7 @@ namespace DrabeTro
                     VerticalOptions = LayoutOptions.Center,
 				};
 				// Binds to the templated cell, so the image follows its Content value.
-				imageView.SetBinding (Image.SourceProperty, new TemplateBinding ("Content", BindingMode.OneWay, null, null, null));
+				imageView.SetBinding (Image.SourceProperty, new TemplateBinding ("Content", BindingMode.OneWay));
                 Children.Add(imageView);
 
 				var label = new Label {
@@ -38,7 +38,7 @@ namespace DrabeTro
 					VerticalOptions = LayoutOptions.Center,
 				};
 				// The label text follows the cell's Title through the template binding.
-				label.SetBinding (Label.TextProperty, new TemplateBinding ("Title", BindingMode.OneWay, null, null, null));
+				label.SetBinding (Label.TextProperty, new TemplateBinding ("Title", BindingMode.OneWay));
                 Children.Add(label);
 			}
 		}

@@ -267,8 +267,7 @@ namespace DrabeTro
 				// Samples were written high byte first. Swapping gives little-endian 16-bit PCM
 				// over the whole buffer, including the unwritten zero tail.
 				byte temp = fsk_array[i]; //swap values
-				byte temp2 = fsk_array[i + 1];
-				fsk_array[i] = temp2;
+				fsk_array[i] = fsk_array[i + 1];
 				fsk_array[i + 1] = temp;
 			}
 

@@ -62,11 +62,11 @@ namespace DrabeTro.CustomViews
 
       // Header and footer follow this view's properties through one-way bindings whose source is
       // this view itself.
-      stackPanel.Children.Add(new ItemView { ItemBinding = new Binding(nameof(this.Header), BindingMode.OneWay, null, null, null, this), ItemTemplateBinding = new Binding(nameof(this.HeaderTemplate), BindingMode.OneWay, null, null, null, this) });
+      stackPanel.Children.Add(new ItemView { ItemBinding = new Binding(nameof(this.Header), BindingMode.OneWay, source: this), ItemTemplateBinding = new Binding(nameof(this.HeaderTemplate), BindingMode.OneWay, source: this) });
 
       stackPanel.Children.Add(this.m_itemsPanelContainer);
 
-      stackPanel.Children.Add(new ItemView { ItemBinding = new Binding(nameof(this.Footer), BindingMode.OneWay, null, null, null, this), ItemTemplateBinding = new Binding(nameof(this.FooterTemplate), BindingMode.OneWay, null, null, null, this) });
+      stackPanel.Children.Add(new ItemView { ItemBinding = new Binding(nameof(this.Footer), BindingMode.OneWay, source: this), ItemTemplateBinding = new Binding(nameof(this.FooterTemplate), BindingMode.OneWay, source: this) });
 
       this.Content = stackPanel;
     }

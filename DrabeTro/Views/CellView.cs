@@ -276,7 +276,7 @@ public class CellView : TemplatedView
 		// The tap recognizer follows this row's Command through a one-way binding, so replacing
 		// Command also changes what a tap runs.
 		var tapGestureRecognizer = new TapGestureRecognizer() { CommandParameter = this };
-		tapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("Command", BindingMode.OneWay, null, null, null, this));
+		tapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("Command", BindingMode.OneWay, source: this));
 		GestureRecognizers.Add(tapGestureRecognizer);
 
 		// The template is set after the gesture wiring; subclasses supply another layout by
@@ -361,8 +361,8 @@ public class CellView : TemplatedView
 	}
 
 	/// <summary>
-	/// The requests are read before the base measurement, and the result is raised to at least the
-	/// minimum width and height requests. For example, a measured height of 30 with
+	/// The minimum requests are read before the base measurement, and the result is raised to at
+	/// least them. For example, a measured height of 30 with
 	/// MinimumHeightRequest 44 gives 44 for both the request and the minimum. The default minimum
 	/// of -1 never lowers a result.
 	/// </summary>
@@ -370,8 +370,6 @@ public class CellView : TemplatedView
 	{
 		var minimumHeightRequest = MinimumHeightRequest;
 		var minimumWidthRequest = MinimumWidthRequest;
-		var heightRequest = HeightRequest;
-		var widthRequest = WidthRequest;
 		var ret = base.OnMeasure(widthConstraint, heightConstraint);
 		return new SizeRequest(new Size(Math.Max(minimumWidthRequest, ret.Request.Width), Math.Max(minimumHeightRequest, ret.Request.Height)), new Size(Math.Max(minimumWidthRequest, ret.Minimum.Width), Math.Max(minimumHeightRequest, ret.Minimum.Height)));
 	}
