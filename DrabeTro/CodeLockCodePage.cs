@@ -118,7 +118,7 @@ namespace DrabeTro
                                 // The binding is rebuilt on each context change so the function
                                 // text always follows the current item; the FunctionItem wraps
                                 // that item.
-                                functionView.BindingContextChanged += (semder, args) => functionView.ContentBinding = new Binding("String", BindingMode.OneWay, source: new FunctionItem(functionView.BindingContext)) ;
+                                functionView.BindingContextChanged += (sender, args) => functionView.ContentBinding = new Binding("String", BindingMode.OneWay, source: new FunctionItem(functionView.BindingContext)) ;
 
                                 return new StackLayout
                                 {

@@ -12,14 +12,14 @@ namespace DrabeTro
     {
         static DoorbellPageObjectsProvider()
         {
-            string StName = AppResources.StreetNameInLayout;
-            double FontS = StyleManager.BellConfigTextSize;
+            string streetName = AppResources.StreetNameInLayout;
+            double fontSize = StyleManager.BellConfigTextSize;
             const int DefaultButtonIndex = 0;
             // Marks elements that belong to the street name rather than to any button.
             const int NameIndex = -1;
             // Used by the two- and three-button SingleButton name labels, where the name gets more
             // room.
-            double FontSingle = FontS + 10;
+            double singleFontSize = fontSize + 10;
 
             #region noButtonObjectsList
 
@@ -47,15 +47,15 @@ namespace DrabeTro
                 {
                     Top = 0.0f, Bottom = 1.5f,
                     ItemType = ButtonLayoutObjectType.Label,
-                    FontSize = FontS,
-                    Source = StName,
+                    FontSize = fontSize,
+                    Source = streetName,
                     ButtonIndex = NameIndex,
                 },
                 new ButtonLayoutObject
                 {
                     Top = 1.5f, Bottom = 3f,
                     ItemType = ButtonLayoutObjectType.Label,
-                    FontSize = FontS,
+                    FontSize = fontSize,
                     Source = "",
                     ButtonIndex = DefaultButtonIndex,
                 },
@@ -87,8 +87,8 @@ namespace DrabeTro
                 {
                     Top = 0.0f, Bottom = 1.0f,
                     ItemType = ButtonLayoutObjectType.Label,
-                    FontSize = FontS,
-                    Source =StName,
+                    FontSize = fontSize,
+                    Source =streetName,
                     ButtonIndex = NameIndex,
                 },
                 new ButtonLayoutObject
@@ -102,7 +102,7 @@ namespace DrabeTro
                 {
                     Top = 3f, Bottom = 4f,
                     ItemType = ButtonLayoutObjectType.Label,
-                    FontSize = FontS,
+                    FontSize = fontSize,
                     ButtonIndex = DefaultButtonIndex,
                 },
                 new ButtonLayoutObject
@@ -141,8 +141,8 @@ namespace DrabeTro
                 {
                     Top = 0f, Bottom = 1.8f,
                     ItemType = ButtonLayoutObjectType.Label,
-                    FontSize = FontSingle,
-                    Source = StName,
+                    FontSize = singleFontSize,
+                    Source = streetName,
                     ButtonIndex = NameIndex,
                 }
             };
@@ -197,8 +197,8 @@ namespace DrabeTro
                 {
                     Top = 0.0f, Bottom = 1.0f,
                     ItemType = ButtonLayoutObjectType.Label,
-                    Source = StName,
-                    FontSize = FontSingle,
+                    Source = streetName,
+                    FontSize = singleFontSize,
                     ButtonIndex = NameIndex,
                 }
             };

@@ -42,7 +42,7 @@ namespace DrabeTro
             Content = scrollView;
         }
 
-        private void ct()
+        private void OpenLicencePage()
         {
             Navigation.PushAsync(new LicencePage());
         }

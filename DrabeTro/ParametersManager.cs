@@ -37,7 +37,7 @@ namespace DrabeTro
             get { return m_paramsContainer.GeneralParameters; }
             set { m_paramsContainer.GeneralParameters = value; }
         }
-        public List<CodeLockItem> CodeSchlossList { get { return m_paramsContainer.CodeLockList; } }
+        public List<CodeLockItem> CodeLockList { get { return m_paramsContainer.CodeLockList; } }
         public List<BellButtonItem> BellButtonList { get { return m_paramsContainer.BellButtonList; } }
         #endregion
 
@@ -63,7 +63,7 @@ namespace DrabeTro
         }
 
 
-        #region Serlialize, deserialize settings file and import/export
+        #region Serialize, deserialize settings file and import/export
 
         /// <summary>
         /// Replaces the in-memory container with the file contents. A malformed file throws out of

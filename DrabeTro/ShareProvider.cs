@@ -17,7 +17,7 @@ namespace DrabeTro
         {
             // The extension is appended here, so callers pass the bare file name; "backup" becomes
             // "backup.tfsbackup".
-            return m_shareProvider.ShareAsFile(fileName + ".tfsbackup", fileContent, replaceFile);
+            return m_shareProvider.ShareAsFile(fileName + "." + fileNameExtension, fileContent, replaceFile);
         }
     }
 }

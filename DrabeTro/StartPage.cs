@@ -12,15 +12,15 @@ namespace DrabeTro
         public StartPage(Command firstConfCommand)
         {
             this.Title = AppResources.StartPageTitle;
-            var headerImgae = new Image
+            var headerImage = new Image
             {
                 Source = "verlauf_1px.png",
 
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Aspect = Aspect.Fill,
             };
-            AbsoluteLayout.SetLayoutFlags(headerImgae, AbsoluteLayoutFlags.All);
-            AbsoluteLayout.SetLayoutBounds(headerImgae, new Rectangle(0, 0, 1, 0.15));
+            AbsoluteLayout.SetLayoutFlags(headerImage, AbsoluteLayoutFlags.All);
+            AbsoluteLayout.SetLayoutBounds(headerImage, new Rectangle(0, 0, 1, 0.15));
             var logoImage = new Image
             {
                 Source = "evlador_logo",
@@ -122,7 +122,7 @@ namespace DrabeTro
                 VerticalOptions = LayoutOptions.FillAndExpand,
                 HorizontalOptions = LayoutOptions.Center,
             };
-            absoluteLayout.Children.Add(headerImgae);
+            absoluteLayout.Children.Add(headerImage);
             absoluteLayout.Children.Add(logoImage);
             absoluteLayout.Children.Add(firstStepsLayout);
             // Items added later are drawn on top, so the photo goes over the setup controls where

@@ -76,7 +76,7 @@ namespace DrabeTro
 			{
 				IsEnabled = true,
 				IsVisible = true,
-				Margin = new Thickness(30, 5),
+				Margin = new Thickness(Indentation, 5),
 				Maximum = 6,
 				Value = 6,
 				BindingContext = baudModel

@@ -27,7 +27,7 @@ namespace DrabeTro.Controllers
 		{
             m_isEnabled = true;
 
-			m_page = new CustomNavigationPage(new CodeLockPage { BindingContext = CreateNumericLockViewModel(DrabeTro.App.ParamsManager.CodeSchlossList) });
+			m_page = new CustomNavigationPage(new CodeLockPage { BindingContext = CreateNumericLockViewModel(DrabeTro.App.ParamsManager.CodeLockList) });
             // Settings are saved whenever the whole code-lock screen leaves view.
             m_page.Disappearing += (sender, args) => { DrabeTro.App.ParamsManager.Save(); };
 		}
@@ -36,7 +36,7 @@ namespace DrabeTro.Controllers
 			ICollection<CodeLockItem> models)
 		{
 			var codeItems = new ObservableCollection<CodeLockViewModel.CodeItem>();
-            foreach (CodeLockItem model in DrabeTro.App.ParamsManager.CodeSchlossList)
+            foreach (CodeLockItem model in DrabeTro.App.ParamsManager.CodeLockList)
 				{
 					var item = new CodeLockViewModel.CodeItem { Name = model.Name };
 					item.Command = new Command(() => {

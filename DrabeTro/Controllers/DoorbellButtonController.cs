@@ -486,28 +486,28 @@ namespace DrabeTro.Controllers
                                     // the reorder list.
                                     reorderedModels[i] = new BellButtonItem();
 
-var newModel = reorderedModels[i];
+                                    var newModel = reorderedModels[i];
 
-availableModels.Add(newModel);
+                                    availableModels.Add(newModel);
 
-items[i].Name = AppResources.ConfigPageNoName;
+                                    items[i].Name = AppResources.ConfigPageNoName;
 
-Page.Navigation.PushAsync(CreateButtonParamsConfigPage(newModel, (sender, args) =>
-{
- if (args.PropertyName == nameof(sender.ButtonName))
-     items[i].Name = GetDisplayName(newModel);
-})).ContinueWith(task =>
-{
- App.isPushing = false;
+                                    Page.Navigation.PushAsync(CreateButtonParamsConfigPage(newModel, (sender, args) =>
+                                    {
+                                        if (args.PropertyName == nameof(sender.ButtonName))
+                                            items[i].Name = GetDisplayName(newModel);
+                                    })).ContinueWith(task =>
+                                    {
+                                        App.isPushing = false;
 
- Device.BeginInvokeOnMainThread(() =>
- {
-     // The picker is removed only if it is still in the stack, because the user may have left it
-     // already.
-     if (Page.Navigation.NavigationStack.Contains(pickerPage))
-         Page.Navigation.RemovePage(pickerPage);
- });
-}, TaskContinuationOptions.OnlyOnRanToCompletion);
+                                        Device.BeginInvokeOnMainThread(() =>
+                                        {
+                                            // The picker is removed only if it is still in the
+                                            // stack, because the user may have left it already.
+                                            if (Page.Navigation.NavigationStack.Contains(pickerPage))
+                                                Page.Navigation.RemovePage(pickerPage);
+                                        });
+                                    }, TaskContinuationOptions.OnlyOnRanToCompletion);
 
                                 })
                             },

@@ -42,7 +42,7 @@ namespace DrabeTro.Tests
                 app.Back();
 
                 Assert.IsType<CodeLockPage>(app.Screen);
-                var saved = App.ParamsManager.CodeSchlossList.Single();
+                var saved = App.ParamsManager.CodeLockList.Single();
                 var slot = saved.FunctionItems[0];
                 Assert.Equal(("Front", "12345", 3), (saved.Name, saved.Code, saved.FunctionItems.Count));
                 Assert.Equal((7, "Hall", ParametersSelectionProvider.GetItems("SwitchTime").ElementAt(3).SelectionValue), (slot.Function, slot.FunctionName, slot.SwitchTime));
@@ -50,7 +50,7 @@ namespace DrabeTro.Tests
                 app.TapCell("Front");
                 app.TapCell(AppResources.CodeDelete);
                 app.RunUntil(() => app.Screen is CodeLockPage);
-                Assert.Empty(App.ParamsManager.CodeSchlossList);
+                Assert.Empty(App.ParamsManager.CodeLockList);
             }
         }
 
@@ -76,10 +76,10 @@ namespace DrabeTro.Tests
 
                 app.Answer("2");
                 app.Back();
-                var firstCode = app.FindCell<ArrowCellView>(App.ParamsManager.CodeSchlossList[0].Name);
+                var firstCode = app.FindCell<ArrowCellView>(App.ParamsManager.CodeLockList[0].Name);
                 app.Tap(firstCode);
-                app.RunUntil(() => App.ParamsManager.CodeSchlossList.Count == 1);
-                Assert.Equal("1234", App.ParamsManager.CodeSchlossList[0].Code);
+                app.RunUntil(() => App.ParamsManager.CodeLockList.Count == 1);
+                Assert.Equal("1234", App.ParamsManager.CodeLockList[0].Code);
                 // The tap while the prompt was open is dropped, and the list still opens its codes.
                 app.Tap(firstCode);
                 app.RunUntil(() => app.Screen is CodeLockCodePage);
@@ -100,7 +100,7 @@ namespace DrabeTro.Tests
                 Assert.False(app.FindCell<CellView>("+ " + AppResources.CodeSettingAdd).CanExecuteCommand);
                 app.TapCell("+ " + AppResources.CodeSettingAdd);
                 Assert.IsType<CodeLockPage>(app.Screen);
-                Assert.Equal(10, App.ParamsManager.CodeSchlossList.Count);
+                Assert.Equal(10, App.ParamsManager.CodeLockList.Count);
             }
         }
     }
