@@ -411,9 +411,9 @@ namespace DrabeTro
             telegram.AddRange(telegramLength);
 
             int ret = 0;
-            foreach (byte test2 in telegram)
+            foreach (byte headerByte in telegram)
             {
-                ret += test2;
+                ret += headerByte;
 
             }
             //make checksum   (0xFF - (Summe der Telegrammbytes wo bei überlauf abgeschnitten wird)) + 1 = CRC
@@ -443,9 +443,9 @@ namespace DrabeTro
 
             // The final checksum covers everything before it, including 0x55 and the length.
             ret = 0;
-            foreach (byte test in payload)
+            foreach (byte payloadByte in payload)
             {
-                ret += test;
+                ret += payloadByte;
 
             }
 
